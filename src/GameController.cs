@@ -439,7 +439,6 @@ public class GameController : MonoBehaviour {
 			break;
 		case 3:
 			
-			// This case saves neither score nor distance.
 			if (PickCounter == 2&& checkPoint==1) {
 				print ("levelComplete");
 				IsGuiOn=false;
@@ -447,6 +446,8 @@ public class GameController : MonoBehaviour {
 				setStar();
 				if(isScore)
 				{
+					SetScore ();
+					SetDistance();
 					isScore=false;
 				print("Score"+PlayerPrefs.GetInt("score"));
 				print("distance"+PlayerPrefs.GetInt("distance"));
@@ -662,9 +663,8 @@ public class GameController : MonoBehaviour {
 	{
 		Wintxt.GetComponent<Text>().enabled=true;
 		PickCoins.coins+=30;
-		// Set after the win, so the star count is worked out from 5 s and comes out as one star,
-		// 500.
-		completionTime=5f;
+		// Keeps at least 5 s on the clock for the complete screen; the stars come from the time left.
+		completionTime=Mathf.Max(completionTime,5f);
 		StartCoroutine(waitforComplete());
 	}
 

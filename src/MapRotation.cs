@@ -15,6 +15,6 @@ public class MapRotation : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Pitch stays at 90 degrees; only the yaw changes.
-		transform.rotation = Quaternion.Euler (90f, taxi.transform.position.y, 0f);
+		transform.rotation = Quaternion.Euler (90f, taxi.transform.eulerAngles.y, 0f);
 	}
 }

@@ -22,7 +22,7 @@ namespace UnityEngine
 		static int frameCount;
 		static bool loading;
 
-		public static bool HasQuit { get; internal set; }
+		public static bool HasQuit { get; set; }
 		public static IEnumerable<GameObject> Objects => objects.ToList ();
 
 		public static void Register (string scene, Action build) => scenes [scene] = build;

@@ -72,8 +72,10 @@ namespace UnityEngine
 		{
 			get {
 				Vector3 f = this * Vector3.forward, r = this * new Vector3 (1, 0, 0), u = this * Vector3.up;
-				float x = MathF.Asin (Math.Clamp (-f.y, -1f, 1f)), y = MathF.Atan2 (f.x, f.z), z = MathF.Atan2 (r.y, u.y);
-				return new Vector3 (Deg (x), Deg (y), Deg (z));
+				float x = MathF.Asin (Math.Clamp (-f.y, -1f, 1f));
+				if (Math.Abs (f.y) > 0.9999f)
+					return new Vector3 (Deg (x), Deg (MathF.Atan2 (-f.y * u.x, -f.y * u.z)), 0f);
+				return new Vector3 (Deg (x), Deg (MathF.Atan2 (f.x, f.z)), Deg (MathF.Atan2 (r.y, u.y)));
 			}
 		}
 
