@@ -33,7 +33,7 @@ public static class Program
 
 	static T Active<T> (string name) where T : Component => Engine.Objects.Where (o => o.name == name && o.activeInHierarchy).Select (o => o.GetComponent<T> ()).FirstOrDefault (c => c);
 
-	static void Command (string line)
+	public static void Command (string line)
 	{
 		string[] words = line.Split (' ', 2);
 		string arg = words.Length > 1 ? words [1].Trim () : "";
