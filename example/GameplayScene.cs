@@ -77,9 +77,7 @@ public static class GameplayScene
 		pause.GameCon = game;
 		pause.clicksound = click;
 		pause.RemainningTime = Scene.Txt ("TimeLeft", game.GamePause);
-		pause.Score = Scene.Txt ("Score", game.GamePause);
-		pause.passenger = Scene.Txt ("Passengers", game.GamePause);
-		pause.Money = Scene.Txt ("Money", game.GamePause);
+		(pause.Score, pause.passenger, pause.Money) = Results (game.GamePause);
 		Scene.Btn ("ResumeBtn", game.GamePause, pause.Resume);
 		Scene.Btn ("QuitBtn", game.GamePause, pause.QuitBtn);
 		Scene.Btn ("RestartBtn", game.GamePause, pause.Restart);
@@ -91,9 +89,7 @@ public static class GameplayScene
 		over.TaxiAudio = game.TaxiAudio;
 		over.GameCon = game;
 		over.clicksound = click;
-		over.Score = Scene.Txt ("Score", game.GameOver);
-		over.passenger = Scene.Txt ("Passengers", game.GameOver);
-		over.Money = Scene.Txt ("Money", game.GameOver);
+		(over.Score, over.passenger, over.Money) = Results (game.GameOver);
 		Scene.Btn ("HomeBtn", game.GameOver, over.HomeBtn);
 		Scene.Btn ("RestartBtn", game.GameOver, over.Restart);
 
@@ -105,9 +101,7 @@ public static class GameplayScene
 		complete.TaxiAudio = game.TaxiAudio;
 		complete.GameCon = game;
 		complete.clicksound = click;
-		complete.Score = Scene.Txt ("Score", game.GameComplete);
-		complete.passenger = Scene.Txt ("Passengers", game.GameComplete);
-		complete.Money = Scene.Txt ("Money", game.GameComplete);
+		(complete.Score, complete.passenger, complete.Money) = Results (game.GameComplete);
 		game.stars = new GameObject [3];
 		for (int s = 0; s < 3; s++)
 			game.stars [s] = Scene.Obj ("Star " + (s + 1), game.GameComplete, active: false);
@@ -155,6 +149,8 @@ public static class GameplayScene
 			new GroundMaterial { physicMaterial = new PhysicMaterial { name = "Grass" }, surfaceType = GroundMaterial.SurfaceType.Soft, grip = 0.7f, drag = 0.5f },
 		};
 	}
+
+	static (Text, Text, Text) Results (GameObject panel) => (Scene.Txt ("Score", panel), Scene.Txt ("Passengers", panel), Scene.Txt ("Money", panel));
 
 	/// <summary>A stop of a level's chain: a pick-up, whose passenger walks to the taxi, or a drop-off, whose passenger walks from it to a point.</summary>
 	static GameObject Stop (GameController game, GameObject level, Vector3 at, bool pickUp, GameObject next, bool active)

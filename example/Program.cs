@@ -16,17 +16,19 @@ public static class Program
 		Engine.Register ("MainMenu", MainMenuScene.Build);
 		Engine.Register ("TaxiSimulationGamePlay 1", GameplayScene.Build);
 		Application.LoadLevel ("MainMenu");
-		Frames (2);
+		Frames (1);
 		string line;
 		while (!Engine.HasQuit && (line = input.ReadLine ()) != null)
 			if (line.Trim () != "")
 				Command (line.Trim ());
 	}
 
+	// A loaded scene runs its first frame before the player sees it and can act.
 	static void Frames (int count)
 	{
 		for (int i = 0; i < count && !Engine.HasQuit; i++)
-			Engine.Frame ();
+			if (Engine.Frame ())
+				Engine.Frame ();
 	}
 
 	static int FramesFor (string seconds) => (int)Math.Round (float.Parse (seconds, CultureInfo.InvariantCulture) / Engine.FrameTime);

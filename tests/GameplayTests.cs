@@ -118,7 +118,7 @@ public class GameplayTests : Played
 		Assert.Equal (new [] { "8640", "2/2", "36" }, new [] { "Score", "Passengers", "Money" }.Select (t => Find<Text> (t).text));
 		Assert.Equal ((8640, 240), (PlayerPrefs.GetInt ("score"), PlayerPrefs.GetInt ("distance")));
 
-		output = Then ("click HomeBtn", "wait 0.1");
+		output = Then ("click HomeBtn");
 		Assert.Contains ("ad: interstitial shown\nscene: MainMenu", output);
 		Assert.Equal (3, StarsShown ("LevelBtn 1"));
 	}
@@ -140,7 +140,7 @@ public class GameplayTests : Played
 	{
 		Play (Win (1, wait));
 		Assert.Equal (stars, StarsShown ("GameComplete"));
-		Then ("click HomeBtn", "wait 0.1");
+		Then ("click HomeBtn");
 		Assert.Equal (stars, PlayerPrefs.GetInt ("level_1_satrs"));
 		Assert.Equal (stars, StarsShown ("LevelBtn 1"));
 	}
@@ -179,7 +179,7 @@ public class GameplayTests : Played
 		Assert.Equal (1f, Time.timeScale);
 		Assert.True (Find ("BGMusic") && Find ("TaxiAudio") && !Find ("GamePause"));
 		Assert.Contains ("scene: TaxiSimulationGamePlay 1", Then ("click PauseBtn", "click RestartBtn"));
-		output = Then ("wait 0.1", "click OkBtn", "click PauseBtn", "click QuitBtn");
+		output = Then ("click OkBtn", "click PauseBtn", "click QuitBtn");
 		Assert.Contains ("ad: Heyzap interstitial default\nscene: MainMenu", output);
 	}
 

@@ -21,7 +21,7 @@ public abstract class Played
 		Engine.HasQuit = false;
 	}
 
-	protected static string[] Level (int n) => new [] { "click PlayBtn", n > 8 ? "click NextBtn" : "wait 0", "click LevelBtn " + n, "wait 0.1", "click OkBtn" };
+	protected static string[] Level (int n) => new [] { "click PlayBtn", "click LevelBtn " + n, "click OkBtn" };
 
 	// Plays a level of two passengers to its win, after waiting some seconds at the start.
 	protected static string[] Win (int n, float wait = 0) => Level (n).Append ("wait " + wait)

@@ -41,8 +41,8 @@ namespace UnityEngine
 			Input.touches = new [] { new Touch { phase = TouchPhase.Began } };
 		}
 
-		/// <summary>One frame: Start, physics steps, Update, coroutines, destroys, then a pending load.</summary>
-		public static void Frame ()
+		/// <summary>One frame: Start, physics steps, Update, coroutines, destroys, then a pending load; true when it loaded a scene.</summary>
+		public static bool Frame ()
 		{
 			frameCount++;
 			float delta = FrameTime * Time.timeScale;
@@ -75,8 +75,7 @@ namespace UnityEngine
 			foreach (Object o in destroyed.ToArray ())
 				Remove (o);
 			destroyed.Clear ();
-			if (pendingLevel != null)
-				Load ();
+			return pendingLevel != null && Load ();
 		}
 
 		static bool Live (Behaviour b) => b.enabled && b.gameObject.activeInHierarchy;
@@ -103,13 +102,13 @@ namespace UnityEngine
 			return false;
 		}
 
-		static void Load ()
+		static bool Load ()
 		{
 			string scene = pendingLevel;
 			pendingLevel = null;
 			if (!scenes.TryGetValue (scene, out Action build)) {
 				Debug.Log ("scene " + scene + " couldn't be loaded");
-				return;
+				return false;
 			}
 			foreach (GameObject o in objects)
 				o.destroyed = true;
@@ -122,6 +121,7 @@ namespace UnityEngine
 			Debug.Log ("scene: " + scene);
 			foreach (GameObject o in objects.Where (o => o.transform.parent == null && o.activeSelf).ToList ())
 				Enable (o);
+			return true;
 		}
 
 		/// <summary>Awake (the first time) and OnEnable on what has just become active.</summary>
