@@ -160,7 +160,8 @@ public static class GameplayScene
 		stop.AddComponent<MeshRenderer> ();
 		stop.AddComponent<ColorChanger> ();
 		GameObject radar = Scene.Obj ("Radar", stop);
-		GameObject walker = Scene.Obj ("Passenger", stop, x: 6, active: pickUp);
+		// A pick-up's passenger stands beside the stop, so it stays when the stop goes out; a drop-off's comes with its stop.
+		GameObject walker = pickUp ? Scene.Obj ("Passenger", level, at.x + 6, at.y, at.z) : Scene.Obj ("Passenger", stop, x: 6, active: false);
 		Scene.Sphere (walker, 0.5f, true);
 		Animator anim = walker.AddComponent<Animator> ();
 		if (pickUp) {

@@ -73,7 +73,7 @@ public static class Program
 				Engine.Release (key);
 				break;
 			case "touch":
-				Engine.Touch (float.Parse (args [0], CultureInfo.InvariantCulture), float.Parse (args [1], CultureInfo.InvariantCulture));
+				Engine.Touch (Enumerable.Range (0, args.Length / 2).Select (i => new Vector2 (float.Parse (args [2 * i], CultureInfo.InvariantCulture), float.Parse (args [2 * i + 1], CultureInfo.InvariantCulture))).ToArray ());
 				Frames (1);
 				break;
 			case "drive":

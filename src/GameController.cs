@@ -114,8 +114,7 @@ public class GameController : MonoBehaviour {
 	{
 		SetTimeText();
 		Setpassengers();
-		// The countdown runs on scaled time, so it stops while the time scale is 0 and nearly
-		// stops at the 0.01 set on completion.
+		// The countdown runs on scaled time, so it stops while the time scale is 0.
 		completionTime -= Time.deltaTime;
 		// The slider drains at the same rate as completionTime, from the maxValue set by setLevel.
 		timeperiod.value = timeperiod.value - Time.deltaTime;
@@ -655,8 +654,9 @@ public class GameController : MonoBehaviour {
 			}
 			break;
 		}
-		// This fires every time the method is called, even when the level is not complete.
-		GameObject.Find("Analytics").SendMessage("LevelClear",levelNum);
+		// Every branch that completes the level sets IsGuiOn to false.
+		if(IsGuiOn==false)
+			GameObject.Find("Analytics").SendMessage("LevelClear",levelNum);
 	}
 
 	public void gameComplete()
@@ -674,9 +674,8 @@ public class GameController : MonoBehaviour {
 		yield return new WaitForSeconds (2f);
 		print (Time.time);
 		print ("wait After");
-		// Almost stops the game instead of pausing it, so scaled-time timers keep going very
-		// slowly behind the complete screen.
-		Time.timeScale=0.01f;
+		// Stops the game, and with it the countdown, behind the complete screen.
+		Time.timeScale=0f;
 		GameComplete.SetActive(true);
 		// IsGuiOn is set to false before every call to gameComplete, so the GUI is hidden here.
 		if(IsGuiOn==true)

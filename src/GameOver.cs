@@ -30,7 +30,7 @@ public class GameOver : MonoBehaviour
 		LoadingScreen.SetActive (true);
 		Time.timeScale=1f;
 		GameObject.Find("GoogleMobileAdsObj").SendMessage("ShowInterstitial");
-		// The time scale is reset before loading, because the scene was left frozen at 0 or 0.01.
+		// The time scale is reset before loading, because the scene was left frozen at 0.
 		Application.LoadLevel ("MainMenu");
 	}
 

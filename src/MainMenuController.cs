@@ -113,8 +113,6 @@ public class MainMenuController : MonoBehaviour {
 		if (imgNum == 0) {
 			MainMenu.SetActive (false);
 			LevelSelection.SetActive (true);
-			// The click is played a second time on this branch.
-			click ();
 		} else {
 			print ("lock");
 		}

@@ -32,9 +32,7 @@ public class MoveTowardsTaxi : MonoBehaviour {
 		if (other.gameObject.tag == "Player") {
 			// Find only sees active objects, so StopPoint must be active when this runs.
 			GameObject.Find ("StopPoint").SendMessage ("OnEnable", true);
-			wait();
-				// The object is deactivated, not destroyed, so it can be enabled again later.
-				gameObject.SetActive (false);
+			StartCoroutine(wait());
 
 		}
 	}
@@ -42,6 +40,8 @@ public class MoveTowardsTaxi : MonoBehaviour {
 		print(Time.time);
 		yield return new WaitForSeconds(3);
 		print(Time.time);
+		// The object is deactivated, not destroyed, so it can be enabled again later.
+		gameObject.SetActive (false);
 
 	}
 }

@@ -76,6 +76,9 @@ public class GameplayTests : Played
 		Assert.True (Find<Text> ("DropText").enabled && !Find<Text> ("PickText").enabled);
 		Assert.False (stops [0].activeSelf);
 		Assert.True (stops [1].activeSelf);
+		Assert.True (walker.gameObject.activeSelf);
+		Then ("wait 3");
+		Assert.False (walker.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -113,7 +116,7 @@ public class GameplayTests : Played
 		string output = Play (Win (1));
 		Assert.Contains ("levelComplete 1\nanalytics: LevelClear 1", output);
 		Assert.True (Named ("WinText").GetComponent<Text> ().enabled && Find ("GameComplete") && !Find ("Gui"));
-		Assert.Equal (0.01f, Time.timeScale);
+		Assert.Equal (0f, Time.timeScale);
 		Assert.Equal (36, PickCoins.coins);
 		Assert.Equal (new [] { "8640", "2/2", "36" }, new [] { "Score", "Passengers", "Money" }.Select (t => Find<Text> (t).text));
 		Assert.Equal ((8640, 240), (PlayerPrefs.GetInt ("score"), PlayerPrefs.GetInt ("distance")));
@@ -227,6 +230,7 @@ public class GameplayTests : Played
 		Assert.NotEqual (before, stop.material.color);
 		Assert.Contains ("SendMessage OnMouseDown has no receiver!", Then ("touch 400 240"));
 		Assert.Equal ("", Then ("touch 400 479"));
+		Assert.Equal ("SendMessage OnMouseDown has no receiver!\n", Then ("touch 400 479 400 240"));
 	}
 
 	[Fact]

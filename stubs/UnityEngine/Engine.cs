@@ -35,11 +35,7 @@ namespace UnityEngine
 
 		public static void Release (KeyCode key) => Input.held.Remove (key);
 
-		public static void Touch (float x, float y)
-		{
-			Input.mousePosition = new Vector3 (x, y, 0);
-			Input.touches = new [] { new Touch { phase = TouchPhase.Began } };
-		}
+		public static void Touch (params Vector2[] points) => Input.touches = points.Select (p => new Touch { phase = TouchPhase.Began, position = p }).ToArray ();
 
 		/// <summary>One frame: Start, physics steps, Update, coroutines, destroys, then a pending load; true when it loaded a scene.</summary>
 		public static bool Frame ()
@@ -192,13 +188,13 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
+		public Vector2 position;
 	}
 
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> (), down = new HashSet<KeyCode> ();
 
-		public static Vector3 mousePosition { get; internal set; }
 		public static Touch[] touches { get; internal set; } = new Touch [0];
 
 		public static bool GetKey (KeyCode key) => held.Contains (key);

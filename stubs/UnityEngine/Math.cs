@@ -1,10 +1,22 @@
-// Stand-in for the Unity engine's maths types (Vector3, Vector4, Quaternion, Color, Mathf, Random),
+// Stand-in for the Unity engine's maths types (Vector2, Vector3, Vector4, Quaternion, Color, Mathf, Random),
 // with Unity's conventions: y up, z forward, Euler angles in degrees applied z, then x, then y.
 using System;
 using N = System.Numerics;
 
 namespace UnityEngine
 {
+	public struct Vector2
+	{
+		public float x, y;
+
+		public Vector2 (float x, float y)
+		{
+			this.x = x; this.y = y;
+		}
+
+		public static implicit operator Vector3 (Vector2 v) => new Vector3 (v.x, v.y, 0);
+	}
+
 	public struct Vector3
 	{
 		public float x, y, z;
