@@ -4,17 +4,17 @@ using UnityEngine;
 /// Turns this object to follow the object named "MainCamera", looking straight down.
 /// </summary>
 public class MapRotation : MonoBehaviour {
-	GameObject taxi;
+	GameObject mainCamera;
 
 	// Use this for initialization
 	void Start () {
-		taxi = GameObject.Find("MainCamera");
+		mainCamera = GameObject.Find("MainCamera");
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		// Pitch stays at 90 degrees; only the yaw changes.
-		transform.rotation = Quaternion.Euler (90f, taxi.transform.eulerAngles.y, 0f);
+		transform.rotation = Quaternion.Euler (90f, mainCamera.transform.eulerAngles.y, 0f);
 	}
 }
